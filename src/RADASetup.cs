@@ -439,12 +439,12 @@ public class RADASetup : System.Windows.Forms.Form
                                             OracleConnection mycon3 = new OracleConnection(Globals.gStrConnectionString);
                                             string strTR1;
                                             // Takes the latest price-adjustment asphalt date at or
-                                            // before the entered date, for 307, 411 or BIT price
+                                            // after the entered date, for 307, 411 or BIT price
                                             // indexes on this line item. The descending order
                                             // means the first row read is that latest date.
                                             strTR1 = "SELECT PADJ_ASPHALT_DT FROM T_GARLAREL_PADJ_ITM "
                                             + "Where CONT_ID = :cont_id AND PRJ_NBR = :prj_nbr"
-                                            + " AND LN_ITM_NBR = :ln_itm_nbr AND (PRIC_INDX_T like '307%' or PRIC_INDX_T like '411%' or PRIC_INDX_T like 'BIT%') and PADJ_ASPHALT_DT <= :asphalt_dt "
+                                            + " AND LN_ITM_NBR = :ln_itm_nbr AND (PRIC_INDX_T like '307%' or PRIC_INDX_T like '411%' or PRIC_INDX_T like 'BIT%') and PADJ_ASPHALT_DT >= :asphalt_dt "
                                              + "  ORDER BY PADJ_ASPHALT_DT DESC ";
 
 
@@ -545,9 +545,8 @@ public class RADASetup : System.Windows.Forms.Form
                                                         x = Convert.ToString(j);
                                                         n = txtRAPct.Text.IndexOf(".") + 1;
                                                         g = Convert.ToDouble(txtRAPct.Text.Substring(Convert.ToInt32(n), Convert.ToInt32(f) - Convert.ToInt32(n)));
-                                                        // Unlike the DA test above, there is no exemption
-                                                        // for 100, so an RA entry of "100" is refused here.
-                                                        if (Convert.ToString(g).Length > 2)
+                                                        // As in the DA test above, 100 is exempt.
+                                                        if (Convert.ToString(g).Length > 2 && j != 100)
                                                         {
                                                             MessageBox.Show("Only 2 decimal places allowed for Recycled Aspahlt Percentage; " + txtRAPct.Text,
                                                                 " Recycled Aspahlt Percentage Entry Error");
@@ -1853,14 +1852,13 @@ public class RADASetup : System.Windows.Forms.Form
 
                     else
                     {
-                        // The RA test has no exemption for 100, so "100" measures as three digits
-                        // and is refused here.
+                        // As in the DA test, 100 is exempt although it measures as three digits.
                         double fact1 = txtRAPct.Text.Length;
                         double intexpon1 = Convert.ToDouble(txtRAPct.Text.Substring(0, Convert.ToInt32(fact1)));
                         string str151 = Convert.ToString(intexpon1);
                         double intexpon2 = txtRAPct.Text.IndexOf(".") + 1;
                         double intdec2 = Convert.ToDouble((txtRAPct.Text.Substring(Convert.ToInt32(intexpon2), Convert.ToInt32(fact1) - Convert.ToInt32(intexpon2))));
-                        if (Convert.ToString(intdec2).Length > 2)
+                        if (Convert.ToString(intdec2).Length > 2 && intexpon1 != 100)
                         {
                             MessageBox.Show("Only 2 decimal places allowed for Recycled Aspahlt Percentage; " + txtRAPct.Text, " Recycled Aspahlt Percentage Entry Error");
                             txtRAPct.Focus();

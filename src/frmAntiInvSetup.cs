@@ -765,12 +765,13 @@ namespace PricPayAdj
                 }
 
                 // The date is returned as mm/dd/yy text. Code that reads Column3 parses it back
-                // with Convert.ToDateTime.
+                // with Convert.ToDateTime. The order names the table's date column, so it follows
+                // the calendar, not the text alias.
                 strSQL = "SELECT ASPHALT_T, ASPHALT_SEQ_NBR, DESC1, to_char(ASPHALT_DT,'mm/dd/yy') as ASPHALT_DT, PG_INV_PRIC "
                  +" FROM T_GARLAREL_PADJ_ASPHALT Where CONT_ID = :CONT_ID and prj_nbr = :PRJ_NBR"
                  + " and catg_nbr = :CATG_NBR"
                  + " and ln_itm_nbr = :LN_ITM_NBR"
-                 + " AND ASPHALT_T = :ASPHALT_T ORDER BY ASPHALT_DT DESC ";
+                 + " AND ASPHALT_T = :ASPHALT_T ORDER BY T_GARLAREL_PADJ_ASPHALT.ASPHALT_DT DESC ";
 
                 GetData(strSQL, this.dataGridView1,
                     new OracleParameter("CONT_ID", Globals.gStrContract),
