@@ -143,6 +143,8 @@ namespace PricPayAdj.Tests
         readonly Queue<object> answers;
         readonly HashSet<Form> handled = new HashSet<Form>();
         public readonly List<string> Messages = new List<string>();
+        public readonly List<Form> Unexpected = new List<Form>();
+        int acting;
 
         public Screen(params object[] answers) { this.answers = new Queue<object>(answers); }
 
@@ -167,9 +169,20 @@ namespace PricPayAdj.Tests
         {
             foreach (Form form in Application.OpenForms.Cast<Form>().ToList())
             {
-                if (!form.Visible || handled.Contains(form) || answers.Count == 0)
+                if (!form.Visible || handled.Contains(form))
                     continue;
                 handled.Add(form);
+                if (answers.Count == 0 && acting > 0)
+                {
+                    handled.Remove(form);
+                    continue;
+                }
+                if (answers.Count == 0)
+                {
+                    Unexpected.Add(form);
+                    form.Close();
+                    continue;
+                }
                 object answer = answers.Dequeue();
                 Type type = form.GetType();
                 if (type.Name == "MessageBoxForm")
@@ -185,7 +198,9 @@ namespace PricPayAdj.Tests
                 }
                 else
                 {
-                    Watch(() => ((Action<Form>)answer)(form));
+                    acting++;
+                    try { Watch(() => ((Action<Form>)answer)(form)); }
+                    finally { acting--; }
                 }
             }
         }
@@ -193,8 +208,8 @@ namespace PricPayAdj.Tests
         static void SaveAs(Form dialog, string path)
         {
             Control[] all = Descendants(dialog).ToArray();
-            all.OfType<ComboBox>().First(c => c.Name == "fileNameComboBox" || c.Parent == dialog).Text = path;
-            all.OfType<Button>().First(b => b.DialogResult == DialogResult.OK || b.Text.Replace("&", "") == "Save").PerformClick();
+            all.OfType<ComboBox>().Last(c => c.GetType() == typeof(ComboBox)).Text = path;
+            all.OfType<Button>().First(b => b.Text == "Save").PerformClick();
         }
 
         static IEnumerable<Control> Descendants(Control parent)
