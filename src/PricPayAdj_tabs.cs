@@ -127,9 +127,11 @@ namespace PricPayAdj
                 return;
 
             SetCurrentLineItem(grdCurRADA.Rows[e.RowIndex], "UNT_T");
-            RADASetup frm = new RADASetup();
-            frm.parentform = this;
-            frm.ShowDialog(this);
+            using (RADASetup frm = new RADASetup())
+            {
+                frm.parentform = this;
+                frm.ShowDialog(this);
+            }
         }
 
         /// <summary>
@@ -143,9 +145,11 @@ namespace PricPayAdj
 
             SetCurrentLineItem(grdAntiInvPric.Rows[e.RowIndex], "ASPHALT_T");
             Globals.gsCurPG_inv_prc = CellText(grdAntiInvPric.Rows[e.RowIndex], "PG_INV_PRIC");
-            frmAntiInvSetup frm = new frmAntiInvSetup();
-            frm.parentform = this;
-            frm.ShowDialog(this);
+            using (frmAntiInvSetup frm = new frmAntiInvSetup())
+            {
+                frm.parentform = this;
+                frm.ShowDialog(this);
+            }
         }
 
         private void SetCurrentLineItem(DataGridViewRow row, string unitColumn)

@@ -6,12 +6,12 @@ using Xunit;
 
 namespace PricPayAdj.Tests
 {
-    /// <summary>The main window: both lists, opening the setup forms, rights and the Excel export.</summary>
-    public class MainWindowTests : ProgramTest, IDisposable
+    /// <summary>The main window open as Program opens it, with the setup forms reached from its lists.</summary>
+    public abstract class MainWindowTest : ProgramTest, IDisposable
     {
         protected readonly PricPayAdj_tabs Main;
 
-        public MainWindowTests()
+        protected MainWindowTest()
         {
             Main = new PricPayAdj_tabs();
             Main.Show();
@@ -36,6 +36,48 @@ namespace PricPayAdj.Tests
             Assert.Empty(screen.Unexpected);
             return screen;
         }
+
+        /// <summary>The messages shown while a setup form opened from a main-window row runs the scenario.</summary>
+        protected System.Collections.Generic.List<string> Setup(string grid, int row, Action<Form> scenario, params string[] answers)
+        {
+            return Open(grid, row, new object[] { scenario }.Concat(answers).ToArray()).Messages;
+        }
+
+        /// <summary>Types into a box; leaving it, as a tab to the next box does, runs its own check.</summary>
+        protected static void Type(Form form, string box, string text, bool leave = false)
+        {
+            var control = (Control)Field(form, box);
+            control.Text = text;
+            if (leave)
+                Call(control, "OnLeave", EventArgs.Empty);
+        }
+
+        protected static DataGridView Entries(Form form)
+        {
+            return (DataGridView)Field(form, "dataGridView1");
+        }
+
+        /// <summary>Picks a date in the form's pop-up calendar, opened with its calendar button.</summary>
+        protected static void PickDate(Form form, DateTime date)
+        {
+            ((Button)Field(form, "button1")).PerformClick();
+            var calendar = (MonthCalendar)Field(form, "CalendarSel");
+            Assert.True(calendar.Visible);
+            calendar.SetDate(date);
+            Call(calendar, "OnDateSelected", new DateRangeEventArgs(date, date));
+            Assert.False(calendar.Visible);
+        }
+
+        protected static string Table(string type)
+        {
+            return string.Join("\n", Rows("SELECT LN_ITM_NBR, ASPHALT_SEQ_NBR, ASPHALT_DT, MIX_DSGN_AC_P, RECYC_AC_P, PG_INV_PRIC FROM T_GARLAREL_PADJ_ASPHALT "
+                + "WHERE ASPHALT_T LIKE '" + type + "' ORDER BY LN_ITM_NBR, ASPHALT_T, ASPHALT_SEQ_NBR"));
+        }
+    }
+
+    /// <summary>The main window: both lists, opening the setup forms, rights and the Excel export.</summary>
+    public class MainWindowTests : MainWindowTest
+    {
 
         [Fact]
         public void ListsTheContractsMixDesignAndAntiStripLineItems()
