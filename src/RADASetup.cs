@@ -509,6 +509,9 @@ public class RADASetup : System.Windows.Forms.Form
                                             {
                                                 this.maskedTextBox1.Focus();
                                                 maskedTextBox1.SelectAll();
+                                                // Leaving a percentage box runs its check, which sets
+                                                // gbOk2Save to true again.
+                                                Globals.gbOk2Save = false;
                                             }
                                             else
                                             {
@@ -520,6 +523,7 @@ public class RADASetup : System.Windows.Forms.Form
                                                 {
                                                     this.maskedTextBox1.Focus();
                                                     maskedTextBox1.SelectAll();
+                                                    Globals.gbOk2Save = false;
 
                                                 }
                                                 else

@@ -151,5 +151,84 @@ namespace PricPayAdj.Tests
                 "Only 2 decimal places allowed for Recycled Aspahlt Percentage; 10.125",
                 "Would you like to save changes before closing?" }, messages);
         }
+
+        [Fact]
+        public void SaveRefusesBadDatesAndWritesNothing()
+        {
+            string before = Table("RADA");
+            Func<string, System.Collections.Generic.List<string>> tryDates = dates => Setup("grdCurRADA", ThreeEntries, form =>
+            {
+                Click(form, "newToolStripButton");
+                foreach (string date in dates.Split(' '))
+                {
+                    Type(form, "txtDAPct", "5.8");
+                    Type(form, "txtRAPct", "20");
+                    Type(form, "maskedTextBox1", date);
+                    Click(form, "saveToolStripButton");
+                }
+                form.Close();
+            }, "OK", "OK", "OK", "OK", "OK", "OK", "No");
+            var messages = tryDates("13/45/20 06/01/20 05/01/20 02/01/20 08/01/20 10/01/20");
+            Assert.Equal(before, Table("RADA"));
+            Assert.Equal(new[] {
+                "Invalid Mix Design Asphalt date entry; 13/45/20.Please enter with leading zeroes as; mm/dd/yy.",
+                "Duplicate Mix Design Asphalt date entry; 06/01/20",
+                "Invalid Mix Design Asphalt Date Entry; 05/01/20. Date must greater than previous; 06/01/20 when previous date has been used in adjustment(s) ",
+                "Invalid Mix Design Asphalt Date Entry; 02/01/20. Date must greater than previous; 06/01/20 when previous date has been used in adjustment(s) ",
+                "Date must be between Base Adjustment Date of; 01/15/20 and the first install date of; 03/01/20",
+                "Mix Design Date cannot be used, DWR's with this date have already been adjusted under previous Mix Design Date ",
+                "Would you like to save changes before closing?" }, messages);
+        }
+
+        [Fact]
+        public void SaveRefusesADateBeforeThePriceAdjustmentBaseDate()
+        {
+            var placeholder = Setup("grdCurRADA", Placeholder, form =>
+            {
+                NewEntry(form, "5", "10", "01/14/20");
+                Click(form, "saveToolStripButton");
+                form.Close();
+            }, "OK", "No");
+            TwoEntriesOn0010();
+            var later = Setup("grdCurRADA", Placeholder, form =>
+            {
+                NewEntry(form, "5", "10", "01/14/20");
+                Click(form, "saveToolStripButton");
+                form.Close();
+            }, "OK", "No");
+            Assert.Equal("Invalid Mix Design Asphalt Date Entry; 01/14/20. Date must greater than or equal to Price Adjustments Base Date; 01/15/20", placeholder[0]);
+            Assert.Equal("Date must be on or after Price Adj Base Date 01/15/20", later[0]);
+            Assert.DoesNotContain("01/14/20", Table("RADA"));
+        }
+
+        [Fact]
+        public void RowWhoseDateAnAdjustmentUsesCanBeNeitherOpenedNorDeleted()
+        {
+            var enabled = new System.Collections.Generic.List<string>();
+            Setup("grdCurRADA", ThreeEntries, form =>
+            {
+                foreach (int row in new[] { 1, 0 })
+                {
+                    ClickRow(Entries(form), row);
+                    enabled.Add(string.Join("|", new[] { "openToolStripButton", "openToolStripMenuItem", "DeleteToolStripButton", "deleteToolStripMenuItem" }
+                        .Select(item => ((ToolStripItem)Field(form, item)).Enabled)));
+                }
+                form.Close();
+            });
+            Assert.Equal(new[] { "False|False|False|False", "True|True|True|True" }, enabled);
+        }
+
+        [Fact]
+        public void CalendarButtonFillsTheDateBox()
+        {
+            Setup("grdCurRADA", Placeholder, form =>
+            {
+                NewEntry(form, "5", "10", "");
+                PickDate(form, new DateTime(2020, 2, 3));
+                Click(form, "saveToolStripButton");
+                form.Close();
+            });
+            Assert.Equal("0010|1|02/03/20|5.00|10.00|", Table("RADA").Split('\n')[0]);
+        }
     }
 }
