@@ -12,4 +12,5 @@ printf '[SMAPP]\r\nServerDir = C:\\smapp\\server\r\n' > 'C:\smapp\smapp.ini'
 printf '[PLUG-IN]\r\nUserName=%s\r\nDBString=%s:%s/%s\r\nPassword=%s\r\n' \
   "${PRICPAYADJ_DB_USER:-smapp}" "${PRICPAYADJ_DB_HOST:-localhost}" "${PRICPAYADJ_DB_PORT:-5432}" \
   "${PRICPAYADJ_DB:-pricpayadj}" "${PRICPAYADJ_DB_PASSWORD:-Smapp01}" > 'C:\smapp\server\plugins.dat'
+export FONTCONFIG_FILE="$here/stubs/fonts.conf"
 exec mono PricPayAdj.exe "$@"
