@@ -112,11 +112,6 @@ namespace PricPayAdj.Tests
             control.PerformClick();
         }
 
-        protected static void SetText(object form, string box, string text)
-        {
-            ((Control)Field(form, box)).Text = text;
-        }
-
         /// <summary>Picks a row of a grid as a mouse click on it does.</summary>
         protected static void ClickRow(DataGridView grid, int row, string gridEvent = "OnCellClick")
         {
@@ -169,14 +164,10 @@ namespace PricPayAdj.Tests
         {
             foreach (Form form in Application.OpenForms.Cast<Form>().ToList())
             {
-                if (!form.Visible || handled.Contains(form))
+                // While an action runs, a window with no answer left is the action's own to answer.
+                if (!form.Visible || handled.Contains(form) || (answers.Count == 0 && acting > 0))
                     continue;
                 handled.Add(form);
-                if (answers.Count == 0 && acting > 0)
-                {
-                    handled.Remove(form);
-                    continue;
-                }
                 if (answers.Count == 0)
                 {
                     Unexpected.Add(form);
