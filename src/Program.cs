@@ -77,10 +77,9 @@ namespace PricPayAdj
             cmd.CommandText = strSQL;
             cmd.Parameters.AddWithValue("plugin_id", strPlugin_Id);
             OracleDataReader reader = cmd.ExecuteReader();
-            // The result of Read is not checked, so when no row exists for this plug-in id the
-            // GetString call below throws.
-            reader.Read();
-            strVersion = reader.GetString(0).Trim();
+            // With no row for this plug-in id the database version is empty, so the mismatch
+            // message below is shown.
+            strVersion = reader.Read() ? reader.GetString(0).Trim() : "";
             // Stored before the compare so the status form can show the database version even on a
             // mismatch.
             Globals.gsVersion = strVersion;  // Used for Status form

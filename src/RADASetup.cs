@@ -285,7 +285,7 @@ public class RADASetup : System.Windows.Forms.Form
             {
 
                 strMaxSeqNbr = "SELECT ASPHALT_DT FROM T_GARLAREL_PADJ_ASPHALT "
-                    + "Where CONT_ID = :cont_id AND PRJ_NBR = :prj_nbr AND LN_ITM_NBR = :ln_itm_nbr AND ASPHALT_SEQ_NBR = 1 ";
+                    + "Where CONT_ID = :cont_id AND PRJ_NBR = :prj_nbr AND LN_ITM_NBR = :ln_itm_nbr AND ASPHALT_SEQ_NBR = 1 AND ASPHALT_T = 'RADA' ";
 
                 OracleConnection mycon10 = new OracleConnection(Globals.gStrConnectionString);
                 mycon10.Open();
@@ -534,7 +534,7 @@ public class RADASetup : System.Windows.Forms.Form
                                                     x = Convert.ToString(j);
                                                     n = txtDAPct.Text.IndexOf(".") + 1;
                                                     g = Convert.ToDouble(txtDAPct.Text.Substring(Convert.ToInt32(n), Convert.ToInt32(f) - Convert.ToInt32(n)));
-                                                    if (Convert.ToString(g).Length > 2 && j != 100)
+                                                    if ((Convert.ToString(g).Length > 2 || (n > 0 && f - n > 2)) && j != 100)
                                                     {
                                                         MessageBox.Show("Only 2 decimal places allowed for Recycled Aspahlt Percentage; " + txtDAPct.Text,
                                                             " Recycled Aspahlt Percentage Entry Error");
@@ -550,7 +550,7 @@ public class RADASetup : System.Windows.Forms.Form
                                                         n = txtRAPct.Text.IndexOf(".") + 1;
                                                         g = Convert.ToDouble(txtRAPct.Text.Substring(Convert.ToInt32(n), Convert.ToInt32(f) - Convert.ToInt32(n)));
                                                         // As in the DA test above, 100 is exempt.
-                                                        if (Convert.ToString(g).Length > 2 && j != 100)
+                                                        if ((Convert.ToString(g).Length > 2 || (n > 0 && f - n > 2)) && j != 100)
                                                         {
                                                             MessageBox.Show("Only 2 decimal places allowed for Recycled Aspahlt Percentage; " + txtRAPct.Text,
                                                                 " Recycled Aspahlt Percentage Entry Error");
@@ -1052,6 +1052,7 @@ public class RADASetup : System.Windows.Forms.Form
             mysql1TR.Parameters.Add("seq_nbr", OracleType.Int32).Value = Globals.giSeqNbr;
             OracleDataReader mydatareader1TR = mysql1TR.ExecuteReader();
             bTR = mydatareader1TR.HasRows;
+            mycon1TR.Close();
 
             if (sMode == "Update")
             {
@@ -1404,8 +1405,8 @@ public class RADASetup : System.Windows.Forms.Form
                         saveToolStripMenuItem.Enabled = false;
 
                         // Excel export and the New menu item are enabled only when the grid has
-                        // more than two rows. The New toolbar button stays enabled either way.
-                        if (intRecCnt > 2)
+                        // rows. The New toolbar button stays enabled either way.
+                        if (intRecCnt > 0)
                         {
                             excelToolStripButton.Enabled = true;
                             newToolStripMenuItem.Enabled = true;
@@ -1797,7 +1798,7 @@ public class RADASetup : System.Windows.Forms.Form
                         string str151 = Convert.ToString(intexpon1);
                         double intexpon2 = txtDAPct.Text.IndexOf(".") + 1;
                         double intdec2 = Convert.ToDouble((txtDAPct.Text.Substring(Convert.ToInt32(intexpon2), Convert.ToInt32(fact1) - Convert.ToInt32(intexpon2))));
-                        if (Convert.ToString(intdec2).Length > 2 && intexpon1 != 100)
+                        if ((Convert.ToString(intdec2).Length > 2 || (intexpon2 > 0 && fact1 - intexpon2 > 2)) && intexpon1 != 100)
                         {
                             MessageBox.Show("Only 2 decimal places allowed for Mix Design (DA) Pct; " + txtDAPct.Text, "  Mix Design Percentage Entry Error");
                             txtDAPct.Focus();
@@ -1862,7 +1863,7 @@ public class RADASetup : System.Windows.Forms.Form
                         string str151 = Convert.ToString(intexpon1);
                         double intexpon2 = txtRAPct.Text.IndexOf(".") + 1;
                         double intdec2 = Convert.ToDouble((txtRAPct.Text.Substring(Convert.ToInt32(intexpon2), Convert.ToInt32(fact1) - Convert.ToInt32(intexpon2))));
-                        if (Convert.ToString(intdec2).Length > 2 && intexpon1 != 100)
+                        if ((Convert.ToString(intdec2).Length > 2 || (intexpon2 > 0 && fact1 - intexpon2 > 2)) && intexpon1 != 100)
                         {
                             MessageBox.Show("Only 2 decimal places allowed for Recycled Aspahlt Percentage; " + txtRAPct.Text, " Recycled Aspahlt Percentage Entry Error");
                             txtRAPct.Focus();

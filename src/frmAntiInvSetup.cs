@@ -849,6 +849,7 @@ namespace PricPayAdj
             cmd.Parameters.AddWithValue("CATG_NBR", Globals.gsCurRADACategory);
             dr = cmd.ExecuteReader();
             dr.Read();
+            Globals.giSeqNbr = 0;
             if (dr.HasRows)
             {
                 if (dr["MaxSeqNbr"].ToString() != "")
@@ -1282,6 +1283,7 @@ namespace PricPayAdj
                     maskedTextBox1.Text = "";
                     maskedTextBox1.Mask = "00/00/00";
                     maskedTextBox1.Focus();
+                    conn.Close();
                     return false;
                 }
             }
@@ -1464,9 +1466,9 @@ namespace PricPayAdj
                     this.saveToolStripButton.Enabled = false;
                     this.saveToolStripMenuItem.Enabled = false;
                     // In Load and Close, Excel export and the New menu item are enabled only when
-                    // the grid has more than two rows. The New toolbar button stays enabled
-                    // whatever the row count.
-                    if (dgvRowCount > 2)
+                    // the grid has rows. The New toolbar button stays enabled whatever the row
+                    // count.
+                    if (dgvRowCount > 0)
                     {
                         this.excelToolStripButton.Enabled = true;
                         this.newToolStripMenuItem.Enabled = true;
@@ -1553,13 +1555,17 @@ namespace PricPayAdj
         }
         /// <summary>
         /// Loads the first grid row into the price and masked date fields and runs the lock check
-        /// with bNew cleared. The mask is set again before the MM/dd/yy text is written.
+        /// on its sequence number with bNew cleared. The mask is set again before the MM/dd/yy
+        /// text is written. An empty grid leaves the fields blank.
         /// </summary>
         private void grdAntiSetup_Click_new()
         {
             System.DateTime Date_1;
             int RI1 = 0;
+            if (this.dataGridView1.RowCount == 0)
+            { return; }
             int tempIndex = System.Convert.ToInt32(this.dataGridView1.Rows[RI1].Cells["Column11"].FormattedValue.ToString());
+            Globals.giSeqNbr = tempIndex;
             if (this.dataGridView1.Rows[RI1].Cells["Column1"].FormattedValue.ToString() != "")
             {
                 this.txtAntiInvPric.Text = this.dataGridView1.Rows[RI1].Cells["Column1"].FormattedValue.ToString();

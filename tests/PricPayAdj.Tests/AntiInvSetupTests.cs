@@ -56,6 +56,20 @@ namespace PricPayAdj.Tests
         }
 
         [Fact]
+        public void LineItemWhoseEntriesAreGoneOpensEmptyAndTakesItsFirstEntry()
+        {
+            Sql("DELETE FROM T_GARLAREL_PADJ_ASPHALT WHERE LN_ITM_NBR = '0040'");
+            var messages = Setup("grdAntiInvPric", Ant4, form =>
+            {
+                NewEntry(form, "07/01/20", "2.35");
+                Click(form, "saveToolStripButton");
+                form.Close();
+            });
+            Assert.Empty(messages);
+            Assert.Equal("0040|1|07/01/20|||2.35", Table("ANT4"));
+        }
+
+        [Fact]
         public void OpenThenSaveUpdatesTheChosenRowAndRemovesRowsWithNeitherDateNorPrice()
         {
             Sql("INSERT INTO T_GARLAREL_PADJ_ASPHALT VALUES ('28002504', '0001', '0040', 'ANT4', 2, '01', '411-0411', 'LIQUID ANTI-STRIP 411', ' ', NULL, NULL, NULL, NULL)");

@@ -61,6 +61,20 @@ namespace PricPayAdj.Tests
         }
 
         [Fact]
+        public void NewThenSaveFillsThePlaceholderBesideADatedRowOfAnotherTypeWithSequenceOne()
+        {
+            Sql("INSERT INTO T_GARLAREL_PADJ_ASPHALT VALUES ('28002504', '0001', '0010', 'BITM', 1, '01', '403-0101', 'SUPERPAVE ASPHALT, 12.5MM', 'TON', DATE '2020-02-01', NULL, NULL, NULL)");
+            var messages = Setup("grdCurRADA", Placeholder, form =>
+            {
+                NewEntry(form, "5.5", "10", "03/01/20");
+                Click(form, "saveToolStripButton");
+                form.Close();
+            });
+            Assert.Empty(messages);
+            Assert.Equal("0010|1|03/01/20|5.50|10.00|", Table("RADA").Split('\n').Where(r => r.StartsWith("0010")).Single());
+        }
+
+        [Fact]
         public void OpenThenSaveUpdatesTheChosenRow()
         {
             TwoEntriesOn0010();

@@ -46,7 +46,7 @@ namespace PricPayAdj.Tests
         }
 
         [Fact]
-        public void VersionThatDiffersFromTheDatabaseIsRefusedAndNoWindowOpens()
+        public void VersionThatDiffersFromTheDatabaseOrIsMissingIsRefusedAndNoWindowOpens()
         {
             Sql("UPDATE T_GARLAREL_PLUGIN_VERSION SET VERSION = '0.9.9'");
             var screen = new Screen("OK");
@@ -54,6 +54,12 @@ namespace PricPayAdj.Tests
             Assert.Equal("The version of the plugin 1.0.0 does not match the database version 0.9.9 Please contact your regional support.",
                 screen.Messages.Single());
             Assert.Equal("0.9.9", Globals.gsVersion);
+
+            Sql("DELETE FROM T_GARLAREL_PLUGIN_VERSION");
+            var missing = new Screen("OK");
+            missing.Run(() => Main(Contract, "JSMITH"));
+            Assert.Equal("The version of the plugin 1.0.0 does not match the database version  Please contact your regional support.",
+                missing.Messages.Single());
         }
 
         [Fact]
