@@ -65,7 +65,7 @@ public class RADASetup : System.Windows.Forms.Form
         private System.Windows.Forms.ToolStripButton DeleteToolStripButton;
         private System.Windows.Forms.ToolStripButton excelToolStripButton;
         private System.Windows.Forms.ToolStripButton ExitToolStripButton;
-        private System.Windows.Forms.ToolStripButton closetoolStripButton4_Click;
+        private System.Windows.Forms.ToolStripButton closeToolStripButton;
         private System.Windows.Forms.TextBox textBox1;
         private MaskedTextBox maskedTextBox1;
         private Button button1;
@@ -223,7 +223,7 @@ public class RADASetup : System.Windows.Forms.Form
 
         #region "Menu Eevents"
 
-        private void textBox6_TextChanged(object sender, EventArgs e)
+        private void txtRADAUnt_TextChanged(object sender, EventArgs e)
         {
 
         }
@@ -1400,7 +1400,7 @@ public class RADASetup : System.Windows.Forms.Form
                         DeleteToolStripButton.Enabled = false;
                         deleteToolStripMenuItem.Enabled = false;
                         closeToolStripMenuItem.Enabled = false;
-                        closetoolStripButton4_Click.Enabled = false;
+                        closeToolStripButton.Enabled = false;
                         saveToolStripButton.Enabled = false;
                         saveToolStripMenuItem.Enabled = false;
 
@@ -1427,7 +1427,7 @@ public class RADASetup : System.Windows.Forms.Form
                         openToolStripButton.Enabled = false;
                         openToolStripMenuItem.Enabled = false;
                         closeToolStripMenuItem.Enabled = true;
-                        closetoolStripButton4_Click.Enabled = true;
+                        closeToolStripButton.Enabled = true;
                         newToolStripButton.Enabled = false;
                         newToolStripMenuItem.Enabled = false;
                         deleteToolStripMenuItem.Enabled = false;
@@ -1625,7 +1625,7 @@ public class RADASetup : System.Windows.Forms.Form
                         saveToolStripButton.Enabled = false;
                         saveToolStripMenuItem.Enabled = false;
                         closeToolStripMenuItem.Enabled = false;
-                        closetoolStripButton4_Click.Enabled = false;
+                        closeToolStripButton.Enabled = false;
 
                         this.SetACMenuToolBar("Close");
                         ClearDetails();
@@ -1708,7 +1708,7 @@ public class RADASetup : System.Windows.Forms.Form
             this.SetACMenuToolBar("Close");
         }
 
-        private void closetoolStripButton4_Click_Click(object sender, EventArgs e)
+        private void closeToolStripButton_Click(object sender, EventArgs e)
         {
             this.closeToolStripMenuItem_Click(sender, e);
 
@@ -2112,7 +2112,7 @@ public class RADASetup : System.Windows.Forms.Form
                             saveToolStripButton.Enabled = false;
                             saveToolStripMenuItem.Enabled = false;
                             closeToolStripMenuItem.Enabled = false;
-                            closetoolStripButton4_Click.Enabled = false;
+                            closeToolStripButton.Enabled = false;
 
                             this.SetACMenuToolBar("Close");
                             ClearDetails();
@@ -2196,7 +2196,7 @@ public class RADASetup : System.Windows.Forms.Form
             this.toolStrip1 = new System.Windows.Forms.ToolStrip();
             this.newToolStripButton = new System.Windows.Forms.ToolStripButton();
             this.openToolStripButton = new System.Windows.Forms.ToolStripButton();
-            this.closetoolStripButton4_Click = new System.Windows.Forms.ToolStripButton();
+            this.closeToolStripButton = new System.Windows.Forms.ToolStripButton();
             this.saveToolStripButton = new System.Windows.Forms.ToolStripButton();
             this.toolStripSeparator = new System.Windows.Forms.ToolStripSeparator();
             this.toolStripSeparator1 = new System.Windows.Forms.ToolStripSeparator();
@@ -2399,7 +2399,7 @@ public class RADASetup : System.Windows.Forms.Form
             this.txtRADAUnt.Name = "txtRADAUnt";
             this.txtRADAUnt.Size = new System.Drawing.Size(100, 20);
             this.txtRADAUnt.TabIndex = 12;
-            this.txtRADAUnt.TextChanged += new System.EventHandler(this.textBox6_TextChanged);
+            this.txtRADAUnt.TextChanged += new System.EventHandler(this.txtRADAUnt_TextChanged);
             // 
             // txtRADADesc
             // 
@@ -2670,7 +2670,7 @@ public class RADASetup : System.Windows.Forms.Form
             this.toolStrip1.Items.AddRange(new System.Windows.Forms.ToolStripItem[] {
             this.newToolStripButton,
             this.openToolStripButton,
-            this.closetoolStripButton4_Click,
+            this.closeToolStripButton,
             this.saveToolStripButton,
             this.toolStripSeparator,
             this.toolStripSeparator1,
@@ -2705,15 +2705,15 @@ public class RADASetup : System.Windows.Forms.Form
             this.openToolStripButton.Text = "&Open";
             this.openToolStripButton.Click += new System.EventHandler(this.openToolStripButton_Click);
             // 
-            // closetoolStripButton4_Click
+            // closeToolStripButton
             // 
-            this.closetoolStripButton4_Click.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Image;
-            this.closetoolStripButton4_Click.Image = ((System.Drawing.Image)(resources.GetObject("closetoolStripButton4_Click.Image")));
-            this.closetoolStripButton4_Click.ImageTransparentColor = System.Drawing.Color.Magenta;
-            this.closetoolStripButton4_Click.Name = "closetoolStripButton4_Click";
-            this.closetoolStripButton4_Click.Size = new System.Drawing.Size(23, 22);
-            this.closetoolStripButton4_Click.Tag = "Close";
-            this.closetoolStripButton4_Click.Click += new System.EventHandler(this.closetoolStripButton4_Click_Click);
+            this.closeToolStripButton.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Image;
+            this.closeToolStripButton.Image = ((System.Drawing.Image)(resources.GetObject("closeToolStripButton.Image")));
+            this.closeToolStripButton.ImageTransparentColor = System.Drawing.Color.Magenta;
+            this.closeToolStripButton.Name = "closeToolStripButton";
+            this.closeToolStripButton.Size = new System.Drawing.Size(23, 22);
+            this.closeToolStripButton.Tag = "Close";
+            this.closeToolStripButton.Click += new System.EventHandler(this.closeToolStripButton_Click);
             // 
             // saveToolStripButton
             // 

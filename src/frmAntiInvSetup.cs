@@ -79,7 +79,7 @@ namespace PricPayAdj
             this.toolStrip1 = new System.Windows.Forms.ToolStrip();
             this.newToolStripButton = new System.Windows.Forms.ToolStripButton();
             this.openToolStripButton = new System.Windows.Forms.ToolStripButton();
-            this.closetoolStripButton4_Click = new System.Windows.Forms.ToolStripButton();
+            this.closeToolStripButton = new System.Windows.Forms.ToolStripButton();
             this.saveToolStripButton = new System.Windows.Forms.ToolStripButton();
             this.toolStripSeparator = new System.Windows.Forms.ToolStripSeparator();
             this.toolStripSeparator1 = new System.Windows.Forms.ToolStripSeparator();
@@ -413,7 +413,7 @@ namespace PricPayAdj
             this.button1.Size = new System.Drawing.Size(24, 23);
             this.button1.TabIndex = 21;
             this.button1.UseVisualStyleBackColor = true;
-            this.button1.Click += new System.EventHandler(this.button1_Click_1);
+            this.button1.Click += new System.EventHandler(this.button1_Click);
             // 
             // textBox1
             // 
@@ -483,7 +483,7 @@ namespace PricPayAdj
             this.toolStrip1.Items.AddRange(new System.Windows.Forms.ToolStripItem[] {
             this.newToolStripButton,
             this.openToolStripButton,
-            this.closetoolStripButton4_Click,
+            this.closeToolStripButton,
             this.saveToolStripButton,
             this.toolStripSeparator,
             this.toolStripSeparator1,
@@ -518,16 +518,16 @@ namespace PricPayAdj
             this.openToolStripButton.Text = "&Open";
             this.openToolStripButton.Click += new System.EventHandler(this.openToolStripButton_Click);
             // 
-            // closetoolStripButton4_Click
+            // closeToolStripButton
             // 
-            this.closetoolStripButton4_Click.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Image;
-            this.closetoolStripButton4_Click.Image = ((System.Drawing.Image)(resources.GetObject("closetoolStripButton4_Click.Image")));
-            this.closetoolStripButton4_Click.ImageTransparentColor = System.Drawing.Color.Magenta;
-            this.closetoolStripButton4_Click.Name = "closetoolStripButton4_Click";
-            this.closetoolStripButton4_Click.Size = new System.Drawing.Size(23, 22);
-            this.closetoolStripButton4_Click.Tag = "Close";
-            this.closetoolStripButton4_Click.Text = "Close";
-            this.closetoolStripButton4_Click.Click += new System.EventHandler(this.closetoolStripButton4_Click_Click);
+            this.closeToolStripButton.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Image;
+            this.closeToolStripButton.Image = ((System.Drawing.Image)(resources.GetObject("closeToolStripButton.Image")));
+            this.closeToolStripButton.ImageTransparentColor = System.Drawing.Color.Magenta;
+            this.closeToolStripButton.Name = "closeToolStripButton";
+            this.closeToolStripButton.Size = new System.Drawing.Size(23, 22);
+            this.closeToolStripButton.Tag = "Close";
+            this.closeToolStripButton.Text = "Close";
+            this.closeToolStripButton.Click += new System.EventHandler(this.closeToolStripButton_Click);
             // 
             // saveToolStripButton
             // 
@@ -663,7 +663,7 @@ namespace PricPayAdj
         private ToolStrip toolStrip1;
         private ToolStripButton newToolStripButton;
         private ToolStripButton openToolStripButton;
-        private ToolStripButton closetoolStripButton4_Click;
+        private ToolStripButton closeToolStripButton;
         private ToolStripButton saveToolStripButton;
         private ToolStripSeparator toolStripSeparator;
         private ToolStripSeparator toolStripSeparator1;
@@ -739,7 +739,7 @@ namespace PricPayAdj
             this.Close();
         }
 
-        private void button1_Click_1(object sender, EventArgs e)
+        private void button1_Click(object sender, EventArgs e)
         {
             // Brought to the front because the calendar overlaps the grid and the edit fields.
             CalendarSel.Visible = !CalendarSel.Visible;
@@ -1462,7 +1462,7 @@ namespace PricPayAdj
                     this.newToolStripButton.Enabled = true;
                     this.newToolStripMenuItem.Enabled = true;
                     this.closeToolStripMenuItem.Enabled = false;
-                    this.closetoolStripButton4_Click.Enabled = false;
+                    this.closeToolStripButton.Enabled = false;
                     this.saveToolStripButton.Enabled = false;
                     this.saveToolStripMenuItem.Enabled = false;
                     // In Load and Close, Excel export and the New menu item are enabled only when
@@ -1485,7 +1485,7 @@ namespace PricPayAdj
                     this.openToolStripButton.Enabled = false;
                     this.openToolStripMenuItem.Enabled = false;
                     this.closeToolStripMenuItem.Enabled = true;
-                    this.closetoolStripButton4_Click.Enabled = true;
+                    this.closeToolStripButton.Enabled = true;
                     this.deleteToolStripMenuItem.Enabled = true;
                     this.DeleteToolStripButton.Enabled = true;
                     this.excelToolStripButton.Enabled = false;
@@ -1507,7 +1507,7 @@ namespace PricPayAdj
                     this.openToolStripButton.Enabled = true;
                     this.openToolStripMenuItem.Enabled = true;
                     this.closeToolStripMenuItem.Enabled = false;
-                    this.closetoolStripButton4_Click.Enabled = false;
+                    this.closeToolStripButton.Enabled = false;
                     this.DeleteToolStripButton.Enabled = false;
                     this.deleteToolStripMenuItem.Enabled = false;
                     this.excelToolStripButton.Enabled = false;
@@ -1521,7 +1521,7 @@ namespace PricPayAdj
                     this.openToolStripButton.Enabled = false;
                     this.openToolStripMenuItem.Enabled = false;
                     this.closeToolStripMenuItem.Enabled = false;
-                    this.closetoolStripButton4_Click.Enabled = false;
+                    this.closeToolStripButton.Enabled = false;
                     this.DeleteToolStripButton.Enabled = false;
                     this.deleteToolStripMenuItem.Enabled = false;
                     this.excelToolStripButton.Enabled = false;
@@ -1601,7 +1601,7 @@ namespace PricPayAdj
             MenuToolbarSelected("New");
         }
 
-        private void closetoolStripButton4_Click_Click(object sender, EventArgs e)
+        private void closeToolStripButton_Click(object sender, EventArgs e)
         {
             closeToolStripMenuItem_Click(sender, e);
         }
@@ -1780,7 +1780,7 @@ namespace PricPayAdj
                         this.saveToolStripButton.Enabled = false;
                         this.saveToolStripMenuItem.Enabled = false;
                         this.closeToolStripMenuItem.Enabled = false;
-                        this.closetoolStripButton4_Click.Enabled = false;
+                        this.closeToolStripButton.Enabled = false;
                         m_parentform.grdAntiInvPric_Load();
                     }
                     break;

@@ -113,7 +113,7 @@ namespace PricPayAdj.Tests
             var messages = Setup("grdAntiInvPric", Ant4, form =>
             {
                 NewEntry(form, "07/01/20", "2.35");
-                Click(form, "closetoolStripButton4_Click");
+                Click(form, "closeToolStripButton");
                 NewEntry(form, "08/01/20", "2.45");
                 form.Close();
             }, "No", "Yes");

@@ -123,7 +123,7 @@ namespace PricPayAdj.Tests
             var messages = Setup("grdCurRADA", Placeholder, form =>
             {
                 NewEntry(form, "5.5", "10", "03/01/20");
-                Click(form, "closetoolStripButton4_Click");
+                Click(form, "closeToolStripButton");
                 NewEntry(form, "5.75", "11", "04/01/20");
                 form.Close();
                 stillOpen = form.Visible;
