@@ -268,7 +268,7 @@ public class RADASetup : System.Windows.Forms.Form
                 // This shows the current max, not the new number. MenuToolbarSelected("New") calls
                 // ClearDetails right after this method, which blanks the box again. Save relies on
                 // that blank box to tell a new entry from an opened one.
-                txtRADASeqNbr.Text = (Convert.ToString(Globals.giSeqNbr));
+                txtRADASeqNbr.Text = Convert.ToString(Globals.giSeqNbr);
 
                 if (Globals.giSeqNbr == 0)
                 {
@@ -330,11 +330,10 @@ public class RADASetup : System.Windows.Forms.Form
         private void ValidateRADASave_new()
         {
             Globals.gbOk2Save = true;
-            double f;
-            double n;
-            double g;
-            double j;
-            string x;
+            double textlength;
+            double decimalpos;
+            double decimalvalue;
+            double pctvalue;
             System.DateTime dt_RADA_date;
             System.DateTime dt_test_dt;
             string str_fld;
@@ -468,7 +467,7 @@ public class RADASetup : System.Windows.Forms.Form
                                                dt_prev_used_date = Convert.ToDateTime(str_fld);
                                                if (dt_prev_used_date  > dt_RADA_date)
                                                 {
-                                                    MessageBox.Show("Invalid Mix Design Asphalt Date Entry; " + string.Format("{0:MM/dd/yy}", dt_RADA_date) + ". Date must greater than previous; " + string.Format("{0:MM/dd/yy}", Convert.ToDateTime(str_fld)) +
+                                                    MessageBox.Show("Invalid Mix Design Asphalt Date Entry; " + string.Format("{0:MM/dd/yy}", dt_RADA_date) + ". Date must greater than previous; " + string.Format("{0:MM/dd/yy}", dt_prev_used_date) +
                                                     " when previous date has been used in adjustment(s) ", " Mix Design Asphalt Percentage Error");
                                                     this.maskedTextBox1.Focus();
                                                     maskedTextBox1.SelectAll();
@@ -529,12 +528,11 @@ public class RADASetup : System.Windows.Forms.Form
                                                 else
                                                 {
                                                     // Do the Decimal / whole number Test stuff
-                                                    f = txtDAPct.Text.Length;
-                                                    j = Convert.ToDouble(txtDAPct.Text.Substring(0, Convert.ToInt32(f)));
-                                                    x = Convert.ToString(j);
-                                                    n = txtDAPct.Text.IndexOf(".") + 1;
-                                                    g = Convert.ToDouble(txtDAPct.Text.Substring(Convert.ToInt32(n), Convert.ToInt32(f) - Convert.ToInt32(n)));
-                                                    if ((Convert.ToString(g).Length > 2 || (n > 0 && f - n > 2)) && j != 100)
+                                                    textlength = txtDAPct.Text.Length;
+                                                    pctvalue = Convert.ToDouble(txtDAPct.Text.Substring(0, Convert.ToInt32(textlength)));
+                                                    decimalpos = txtDAPct.Text.IndexOf(".") + 1;
+                                                    decimalvalue = Convert.ToDouble(txtDAPct.Text.Substring(Convert.ToInt32(decimalpos), Convert.ToInt32(textlength) - Convert.ToInt32(decimalpos)));
+                                                    if ((Convert.ToString(decimalvalue).Length > 2 || (decimalpos > 0 && textlength - decimalpos > 2)) && pctvalue != 100)
                                                     {
                                                         MessageBox.Show("Only 2 decimal places allowed for Recycled Aspahlt Percentage; " + txtDAPct.Text,
                                                             " Recycled Aspahlt Percentage Entry Error");
@@ -544,13 +542,12 @@ public class RADASetup : System.Windows.Forms.Form
                                                     }
                                                     else
                                                     {
-                                                        f = txtRAPct.Text.Length;
-                                                        j = Convert.ToDouble(txtRAPct.Text.Substring(0, Convert.ToInt32(f)));
-                                                        x = Convert.ToString(j);
-                                                        n = txtRAPct.Text.IndexOf(".") + 1;
-                                                        g = Convert.ToDouble(txtRAPct.Text.Substring(Convert.ToInt32(n), Convert.ToInt32(f) - Convert.ToInt32(n)));
+                                                        textlength = txtRAPct.Text.Length;
+                                                        pctvalue = Convert.ToDouble(txtRAPct.Text.Substring(0, Convert.ToInt32(textlength)));
+                                                        decimalpos = txtRAPct.Text.IndexOf(".") + 1;
+                                                        decimalvalue = Convert.ToDouble(txtRAPct.Text.Substring(Convert.ToInt32(decimalpos), Convert.ToInt32(textlength) - Convert.ToInt32(decimalpos)));
                                                         // As in the DA test above, 100 is exempt.
-                                                        if ((Convert.ToString(g).Length > 2 || (n > 0 && f - n > 2)) && j != 100)
+                                                        if ((Convert.ToString(decimalvalue).Length > 2 || (decimalpos > 0 && textlength - decimalpos > 2)) && pctvalue != 100)
                                                         {
                                                             MessageBox.Show("Only 2 decimal places allowed for Recycled Aspahlt Percentage; " + txtRAPct.Text,
                                                                 " Recycled Aspahlt Percentage Entry Error");
@@ -605,7 +602,7 @@ public class RADASetup : System.Windows.Forms.Form
 
             else
              {
-                System.DateTime str_fld2 = System.Convert.ToDateTime(str_fld);
+                System.DateTime dt_fld = System.Convert.ToDateTime(str_fld);
                 // With an empty list there is nothing to clash with, so the check passes without
                 // querying.
                 if (dataGridView1.RowCount == 0)
@@ -613,21 +610,17 @@ public class RADASetup : System.Windows.Forms.Form
                     return true;
                 }
 
-                // iColNbr holds the current row index and RowNbr the column index, despite their
-                // names. Only iColNbr is used.
-                int iColNbr = dataGridView1.CurrentCell.RowIndex;
-                int RowNbr = dataGridView1.CurrentCell.ColumnIndex;
+                int iRowNbr = dataGridView1.CurrentCell.RowIndex;
 
-                string rowString = dataGridView1.Rows[iColNbr].Cells["Column3"].FormattedValue.ToString();
+                string rowString = dataGridView1.Rows[iRowNbr].Cells["Column3"].FormattedValue.ToString();
                 // The grid date comes from Column3, which is bound to the mm/dd/yy text from
                 // Form_load. It is parsed back to a date before being compared with the entered
                 // date.
-                if(rowString != "")
-                    if (rowString != "" && bNew == false)
+                if (rowString != "" && bNew == false)
                 {
                     System.DateTime row_dt = System.Convert.ToDateTime(rowString);
 
-                    if (str_fld2 == row_dt )
+                    if (dt_fld == row_dt )
                     {
                         return true;
                     }
@@ -653,7 +646,7 @@ public class RADASetup : System.Windows.Forms.Form
                 mysql.Parameters.Add("ln_itm_nbr", OracleType.Char).Value = Globals.gsCurRADALineNumber;
                 if (Globals.gsDBMS == "Oracle")
                 {
-                    mysql.Parameters.Add("asphalt_dt", OracleType.DateTime).Value = str_fld2;
+                    mysql.Parameters.Add("asphalt_dt", OracleType.DateTime).Value = dt_fld;
                 }
                 else
                 {
@@ -667,7 +660,7 @@ public class RADASetup : System.Windows.Forms.Form
                 mycon.Close();
                 if (intcount > 0)
                 {
-                     MessageBox.Show("Duplicate Mix Design Asphalt date entry; " + string.Format("{0:MM/dd/yy}", Convert.ToDateTime(str_fld)), " Mix Design Asphalt Percentage Error");
+                     MessageBox.Show("Duplicate Mix Design Asphalt date entry; " + string.Format("{0:MM/dd/yy}", dt_fld), " Mix Design Asphalt Percentage Error");
                      Globals.gbOk2Save = false;
                      this.maskedTextBox1.Text = "";
                      this.maskedTextBox1.Mask = "00/00/00";
@@ -690,7 +683,6 @@ public class RADASetup : System.Windows.Forms.Form
             OracleDataReader mydatareader2;
             string strTR11;
 
-            int k = 0;
             bool bTR;
             System.DateTime dt_test_dt;
 
@@ -924,7 +916,7 @@ public class RADASetup : System.Windows.Forms.Form
 
                                     else
                                     {
-                                        System.DateTime pricmt = Convert.ToDateTime(dateTimePicker1.Text);
+                                        System.DateTime dt_RADA_date = Convert.ToDateTime(dateTimePicker1.Text);
                                         if (gbdatechanged == false)
                                         {
                                             MessageBox.Show("Invalid Asphalt Percentage date entry. Please enter a Date" + " Asphalt Percentage Date Error");
@@ -950,11 +942,11 @@ public class RADASetup : System.Windows.Forms.Form
                                             string strout = mydatareader2["PADJ_ASPHALT_DT"].ToString();
                                             if (bTR == true && strout != "")
                                             {
-                                                System.DateTime pricmt2 = Convert.ToDateTime(strout);
+                                                System.DateTime dt_prev_used_date = Convert.ToDateTime(strout);
 
-                                                if (pricmt2 > pricmt)
+                                                if (dt_prev_used_date > dt_RADA_date)
                                                 {
-                                                    MessageBox.Show("Invalid Mix Design Asphalt Date Entry; " + pricmt + ". Date must greater than previous; " + pricmt2 +
+                                                    MessageBox.Show("Invalid Mix Design Asphalt Date Entry; " + dt_RADA_date + ". Date must greater than previous; " + dt_prev_used_date +
                                                         "when previous date has been used in adjustment(s) Asphalt Percentage Date Error");
                                                     dateTimePicker1.Focus();
                                                     Globals.gbOk2Save = false;
@@ -968,9 +960,9 @@ public class RADASetup : System.Windows.Forms.Form
                                             if (Globals.giSeqNbr == 1)
                                             {
                                                 DateTime BaseDate = Globals.convertNumToDate(Globals.glPAJBDt);
-                                                if (pricmt < BaseDate)
+                                                if (dt_RADA_date < BaseDate)
                                                 {
-                                                    MessageBox.Show("Invalid Mix Design Asphalt Date Entry; " + pricmt + ".Date must greater than or equal to Price Adjustments Base Date; " + BaseDate +
+                                                    MessageBox.Show("Invalid Mix Design Asphalt Date Entry; " + dt_RADA_date + ".Date must greater than or equal to Price Adjustments Base Date; " + BaseDate +
                                                         " Asphalt Percentage Date Error");
                                                     dateTimePicker1.Focus();
                                                     Globals.gbOk2Save = false;
@@ -980,12 +972,11 @@ public class RADASetup : System.Windows.Forms.Form
 
 
                                             // Do the Decimal / whole number Test stuff
-                                            double fact1 = txtDAPct.Text.Length;
-                                            double intexpon1 = Convert.ToDouble(txtDAPct.Text.Substring(0, Convert.ToInt32(fact1)));
-                                            string str151 = Convert.ToString(intexpon1);
-                                            double intexpon2 = txtDAPct.Text.IndexOf(".") + 1;
-                                            double intdec2 = Convert.ToDouble((txtDAPct.Text.Substring(Convert.ToInt32(intexpon2), Convert.ToInt32(fact1) - Convert.ToInt32(intexpon2))));
-                                            if (Convert.ToString(intdec2).Length > 2 && intexpon1 != 100)
+                                            double textlength = txtDAPct.Text.Length;
+                                            double pctvalue = Convert.ToDouble(txtDAPct.Text.Substring(0, Convert.ToInt32(textlength)));
+                                            double decimalpos = txtDAPct.Text.IndexOf(".") + 1;
+                                            double decimalvalue = Convert.ToDouble(txtDAPct.Text.Substring(Convert.ToInt32(decimalpos), Convert.ToInt32(textlength) - Convert.ToInt32(decimalpos)));
+                                            if (Convert.ToString(decimalvalue).Length > 2 && pctvalue != 100)
                                             {
                                                 MessageBox.Show("Only 2 decimal places allowed for Recycled Aspahlt Percentage; " + txtDAPct.Text,
                                                     " Recycled Aspahlt Percentage Entry Error");
@@ -995,12 +986,11 @@ public class RADASetup : System.Windows.Forms.Form
 
                                             else
                                             {
-                                                fact1 = txtRAPct.Text.Length;
-                                                intexpon1 = Convert.ToDouble(txtRAPct.Text.Substring(0, Convert.ToInt32(fact1)));
-                                                str151 = Convert.ToString(intexpon1);
-                                                intexpon2 = txtRAPct.Text.IndexOf(".") + 1;
-                                                intdec2 = Convert.ToDouble((txtRAPct.Text.Substring(Convert.ToInt32(intexpon2), Convert.ToInt32(fact1) - Convert.ToInt32(intexpon2))));
-                                                if (Convert.ToString(intdec2).Length > 2)
+                                                textlength = txtRAPct.Text.Length;
+                                                pctvalue = Convert.ToDouble(txtRAPct.Text.Substring(0, Convert.ToInt32(textlength)));
+                                                decimalpos = txtRAPct.Text.IndexOf(".") + 1;
+                                                decimalvalue = Convert.ToDouble(txtRAPct.Text.Substring(Convert.ToInt32(decimalpos), Convert.ToInt32(textlength) - Convert.ToInt32(decimalpos)));
+                                                if (Convert.ToString(decimalvalue).Length > 2)
                                                 {
                                                     MessageBox.Show("Only 2 decimal places allowed for Recycled Aspahlt Percentage; " + txtRAPct.Text,
                                                     " Recycled Aspahlt Percentage Entry Error");
@@ -1171,33 +1161,33 @@ public class RADASetup : System.Windows.Forms.Form
         /// </summary>
         private void dataGridView1_CellContentClick(object sender, DataGridViewCellEventArgs e)
         {
-            string dt_Mix;
+            string str_Mix;
             System.DateTime dateValue;
 
-            int iColNbr = dataGridView1.CurrentCell.RowIndex;
+            int iRowNbr = dataGridView1.CurrentCell.RowIndex;
             // The sequence number comes from the hidden Column11. It becomes the row that Save
             // updates and Delete removes.
-            Globals.giSeqNbr = Convert.ToInt32(dataGridView1.Rows[iColNbr].Cells["Column11"].FormattedValue.ToString());
+            Globals.giSeqNbr = Convert.ToInt32(dataGridView1.Rows[iRowNbr].Cells["Column11"].FormattedValue.ToString());
 
-            if (dataGridView1.Rows[iColNbr].Cells["Column2"].FormattedValue.ToString() != "")
+            if (dataGridView1.Rows[iRowNbr].Cells["Column2"].FormattedValue.ToString() != "")
             {
-                txtRAPct.Text = dataGridView1.Rows[iColNbr].Cells["Column2"].FormattedValue.ToString();
+                txtRAPct.Text = dataGridView1.Rows[iRowNbr].Cells["Column2"].FormattedValue.ToString();
                 Globals.giRAPct = Convert.ToDouble(txtRAPct.Text);
             }
 
-            if (dataGridView1.Rows[iColNbr].Cells["Column1"].FormattedValue.ToString() != "")
+            if (dataGridView1.Rows[iRowNbr].Cells["Column1"].FormattedValue.ToString() != "")
             {
-                txtDAPct.Text = dataGridView1.Rows[iColNbr].Cells["Column1"].FormattedValue.ToString();
+                txtDAPct.Text = dataGridView1.Rows[iRowNbr].Cells["Column1"].FormattedValue.ToString();
                 Globals.giDAPct = Convert.ToDouble(txtDAPct.Text);
             }
 
-            if (dataGridView1.Rows[iColNbr].Cells["Column3"].FormattedValue.ToString() != "")
+            if (dataGridView1.Rows[iRowNbr].Cells["Column3"].FormattedValue.ToString() != "")
             {
-                dt_Mix = dataGridView1.Rows[iColNbr].Cells["Column3"].FormattedValue.ToString();
-                dateValue = System.Convert.ToDateTime(dataGridView1.Rows[iColNbr].Cells["Column3"].FormattedValue.ToString());
-                txtRADADate.Text = dt_Mix;
+                str_Mix = dataGridView1.Rows[iRowNbr].Cells["Column3"].FormattedValue.ToString();
+                dateValue = System.Convert.ToDateTime(str_Mix);
+                txtRADADate.Text = str_Mix;
                 // gsdtRADADate is the text shown in the delete confirmation.
-                Globals.gsdtRADADate = dt_Mix;
+                Globals.gsdtRADADate = str_Mix;
                 string str = dateValue.ToString("MM/dd/yy");
                 // The mask is set again before the date is written, because the validation paths
                 // clear the text and reset the mask.
@@ -1793,12 +1783,11 @@ public class RADASetup : System.Windows.Forms.Form
                     {
                         // Same decimal test as on save. For "7.125" the part after the point
                         // parses to 125, three digits, so it is refused. "7.12" passes.
-                        double fact1 = txtDAPct.Text.Length;
-                        double intexpon1 = Convert.ToDouble(txtDAPct.Text.Substring(0, Convert.ToInt32(fact1)));
-                        string str151 = Convert.ToString(intexpon1);
-                        double intexpon2 = txtDAPct.Text.IndexOf(".") + 1;
-                        double intdec2 = Convert.ToDouble((txtDAPct.Text.Substring(Convert.ToInt32(intexpon2), Convert.ToInt32(fact1) - Convert.ToInt32(intexpon2))));
-                        if ((Convert.ToString(intdec2).Length > 2 || (intexpon2 > 0 && fact1 - intexpon2 > 2)) && intexpon1 != 100)
+                        double textlength = txtDAPct.Text.Length;
+                        double pctvalue = Convert.ToDouble(txtDAPct.Text.Substring(0, Convert.ToInt32(textlength)));
+                        double decimalpos = txtDAPct.Text.IndexOf(".") + 1;
+                        double decimalvalue = Convert.ToDouble(txtDAPct.Text.Substring(Convert.ToInt32(decimalpos), Convert.ToInt32(textlength) - Convert.ToInt32(decimalpos)));
+                        if ((Convert.ToString(decimalvalue).Length > 2 || (decimalpos > 0 && textlength - decimalpos > 2)) && pctvalue != 100)
                         {
                             MessageBox.Show("Only 2 decimal places allowed for Mix Design (DA) Pct; " + txtDAPct.Text, "  Mix Design Percentage Entry Error");
                             txtDAPct.Focus();
@@ -1858,12 +1847,11 @@ public class RADASetup : System.Windows.Forms.Form
                     else
                     {
                         // As in the DA test, 100 is exempt although it measures as three digits.
-                        double fact1 = txtRAPct.Text.Length;
-                        double intexpon1 = Convert.ToDouble(txtRAPct.Text.Substring(0, Convert.ToInt32(fact1)));
-                        string str151 = Convert.ToString(intexpon1);
-                        double intexpon2 = txtRAPct.Text.IndexOf(".") + 1;
-                        double intdec2 = Convert.ToDouble((txtRAPct.Text.Substring(Convert.ToInt32(intexpon2), Convert.ToInt32(fact1) - Convert.ToInt32(intexpon2))));
-                        if ((Convert.ToString(intdec2).Length > 2 || (intexpon2 > 0 && fact1 - intexpon2 > 2)) && intexpon1 != 100)
+                        double textlength = txtRAPct.Text.Length;
+                        double pctvalue = Convert.ToDouble(txtRAPct.Text.Substring(0, Convert.ToInt32(textlength)));
+                        double decimalpos = txtRAPct.Text.IndexOf(".") + 1;
+                        double decimalvalue = Convert.ToDouble(txtRAPct.Text.Substring(Convert.ToInt32(decimalpos), Convert.ToInt32(textlength) - Convert.ToInt32(decimalpos)));
+                        if ((Convert.ToString(decimalvalue).Length > 2 || (decimalpos > 0 && textlength - decimalpos > 2)) && pctvalue != 100)
                         {
                             MessageBox.Show("Only 2 decimal places allowed for Recycled Aspahlt Percentage; " + txtRAPct.Text, " Recycled Aspahlt Percentage Entry Error");
                             txtRAPct.Focus();
@@ -2006,7 +1994,7 @@ public class RADASetup : System.Windows.Forms.Form
 
                 else
                 {
-                    System.DateTime str_fld2 = System.Convert.ToDateTime(maskedTextBox1.Text);
+                    System.DateTime dt_fld = System.Convert.ToDateTime(maskedTextBox1.Text);
                     
                     if (txtRADADate.Text == "")
                     {
@@ -2018,7 +2006,7 @@ public class RADASetup : System.Windows.Forms.Form
                         str_fld = txtRADADate.Text; 
                         System.DateTime row_dt = System.Convert.ToDateTime(str_fld);
 
-                        if (str_fld2 == row_dt)
+                        if (dt_fld == row_dt)
                         {
                             return;
                         }
