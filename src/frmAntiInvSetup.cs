@@ -891,37 +891,31 @@ namespace PricPayAdj
             }
             else
             {
-                double cm;                     // Length of text.
+                double textlength;
                 double decimalpos;             // Decimal position.
-                double decimaldisplay;
-                string decstrg;
-                double strg = System.Convert.ToDouble(txtAntiInvPric.Text);
-                if (strg == 0)
+                double decimalvalue;
+                double price = System.Convert.ToDouble(txtAntiInvPric.Text);
+                if (price == 0)
                 {
-                    System.Windows.Forms.MessageBox.Show("Invalid Anti-Strip Invoice Price Entry; " + txtAntiInvPric.Text.ToString() + " value must be non-Zero value. ", " Anti-Strip Invoice Price Entry");
+                    System.Windows.Forms.MessageBox.Show("Invalid Anti-Strip Invoice Price Entry; " + txtAntiInvPric.Text + " value must be non-Zero value. ", " Anti-Strip Invoice Price Entry");
                     txtAntiInvPric.Focus();
                     Globals.gbOk2Save = false;
                 }
                 else
                 {
-                    string Left3 = txtAntiInvPric.Text;
-                    double Date3 = System.Convert.ToDouble(this.txtAntiInvPric.Text);
-                    cm = this.txtAntiInvPric.Text.Length;
-                    decimaldisplay = System.Convert.ToDouble(this.txtAntiInvPric.Text.Substring(0, (System.Convert.ToInt32(cm))));
-                    decstrg = System.Convert.ToString(decimaldisplay);
+                    textlength = this.txtAntiInvPric.Text.Length;
                     // decimalpos is the 1-based position of the point, or 0 when there is none.
-                    // For "12.345", cm is 6 and decimalpos is 3, so the fraction "345" has 3
-                    // digits and is refused. "12.5" passes. "12." passes because cm is not greater
-                    // than decimalpos.
+                    // For "12.345", textlength is 6 and decimalpos is 3, so the fraction "345" has
+                    // 3 digits and is refused. "12.5" passes. "12." passes because textlength is
+                    // not greater than decimalpos.
                     decimalpos = this.txtAntiInvPric.Text.IndexOf(".") + 1;
-                    if ((cm > decimalpos) && (decimalpos != 0))
+                    if ((textlength > decimalpos) && (decimalpos != 0))
                     {
-                        decimaldisplay = System.Convert.ToDouble(this.txtAntiInvPric.Text.Substring(((int)decimalpos), (System.Convert.ToInt32(cm)) - ((int)decimalpos)));
-                        Left3 = this.txtAntiInvPric.Text.Substring(((int)decimalpos), (System.Convert.ToInt32(cm)) - ((int)decimalpos));
-                        int testint = Left3.Length;
-                        if (testint > 2)
+                        decimalvalue = System.Convert.ToDouble(this.txtAntiInvPric.Text.Substring((int)decimalpos, System.Convert.ToInt32(textlength) - (int)decimalpos));
+                        string decimaltext = this.txtAntiInvPric.Text.Substring((int)decimalpos, System.Convert.ToInt32(textlength) - (int)decimalpos);
+                        if (decimaltext.Length > 2)
                         {
-                            System.Windows.Forms.MessageBox.Show("Only 2 decimal places allowed for Invoice Price; " + txtAntiInvPric.Text.ToString(), " Asphalt Content Invoice Entry Error");
+                            System.Windows.Forms.MessageBox.Show("Only 2 decimal places allowed for Invoice Price; " + txtAntiInvPric.Text, " Asphalt Content Invoice Entry Error");
                             txtAntiInvPric.Focus();
                             Globals.gbOk2Save = false;
                             return;
@@ -947,13 +941,12 @@ namespace PricPayAdj
             }
             else
             {
-                double cm;                     // Length of text.
+                double textlength;
                 double decimalpos;             // Decimal position.
                 System.DateTime dateC;
-                double decimaldisplay;
-                string decstrg;
-                double strg = System.Convert.ToDouble(txtAntiInvPric.Text);
-                if (strg == 0)
+                double decimalvalue;
+                double price = System.Convert.ToDouble(txtAntiInvPric.Text);
+                if (price == 0)
                 {
                     System.Windows.Forms.MessageBox.Show("Invalid Anti-Strip Invoice Price Entry; " + txtAntiInvPric.Text +" value must be non-Zero value. ", " Anti-Strip Invoice Price Entry");
                     txtAntiInvPric.Focus();
@@ -970,22 +963,17 @@ namespace PricPayAdj
                     }
                     else
                     {
-                        string Left3 = this.txtAntiInvPric.Text;
-                        double Date3 = System.Convert.ToDouble(this.txtAntiInvPric.Text);
-                        cm = this.txtAntiInvPric.Text.Length;
-                        decimaldisplay = System.Convert.ToDouble(this.txtAntiInvPric.Text.Substring(0, (System.Convert.ToInt32(cm))));
-                        decstrg = System.Convert.ToString(decimaldisplay);
+                        textlength = this.txtAntiInvPric.Text.Length;
                         decimalpos = this.txtAntiInvPric.Text.IndexOf(".") + 1;
                         // Same fraction-length rule as in ValidateAntiSave_new: no more than two
                         // digits may follow the point.
-                        if ((cm > decimalpos) && (decimalpos != 0))
+                        if ((textlength > decimalpos) && (decimalpos != 0))
                         {
-                            decimaldisplay = System.Convert.ToDouble(this.txtAntiInvPric.Text.Substring(((int)decimalpos), (System.Convert.ToInt32(cm)) - ((int)decimalpos)));
-                            Left3 = this.txtAntiInvPric.Text.Substring(((int)decimalpos), (System.Convert.ToInt32(cm)) - ((int)decimalpos));
-                            int testint = Left3.Length;
-                            if (testint > 2)
+                            decimalvalue = System.Convert.ToDouble(this.txtAntiInvPric.Text.Substring((int)decimalpos, System.Convert.ToInt32(textlength) - (int)decimalpos));
+                            string decimaltext = this.txtAntiInvPric.Text.Substring((int)decimalpos, System.Convert.ToInt32(textlength) - (int)decimalpos);
+                            if (decimaltext.Length > 2)
                             {
-                                System.Windows.Forms.MessageBox.Show("Only 2 decimal places allowed for Invoice Price; " + txtAntiInvPric.Text.ToString(), " Asphalt Content Invoice Entry Error");
+                                System.Windows.Forms.MessageBox.Show("Only 2 decimal places allowed for Invoice Price; " + txtAntiInvPric.Text, " Asphalt Content Invoice Entry Error");
                                 txtAntiInvPric.Focus();
                                 Globals.gbOk2Save = false;
                                 return;
@@ -1068,8 +1056,8 @@ namespace PricPayAdj
         private void ACItmSQL_update()
         {
             string strSql;
-            System.DateTime Date1 = System.Convert.ToDateTime(maskedTextBox1.Text);
-            double Double_3 = System.Convert.ToDouble(txtAntiInvPric.Text);
+            System.DateTime dateValue = System.Convert.ToDateTime(maskedTextBox1.Text);
+            double invPrice = System.Convert.ToDouble(txtAntiInvPric.Text);
 
 
             strSql = "UPDATE T_GARLAREL_PADJ_ASPHALT SET ASPHALT_DT = :ASPHALT_DT, "
@@ -1087,8 +1075,8 @@ namespace PricPayAdj
                 connUpdate.Open();
                 cmdUpdate = connUpdate.CreateCommand();
                 cmdUpdate.CommandText = strSql;
-                cmdUpdate.Parameters.AddWithValue("ASPHALT_DT", Date1);
-                cmdUpdate.Parameters.AddWithValue("PG_INV_PRIC", Double_3);
+                cmdUpdate.Parameters.AddWithValue("ASPHALT_DT", dateValue);
+                cmdUpdate.Parameters.AddWithValue("PG_INV_PRIC", invPrice);
                 cmdUpdate.Parameters.AddWithValue("CONT_ID", Globals.gStrContract.Trim());
                 cmdUpdate.Parameters.AddWithValue("ASPHALT_SEQ_NBR", Globals.giSeqNbr);
                 cmdUpdate.Parameters.AddWithValue("ASPHALT_T", Globals.gsCurRADAUnit);
@@ -1114,7 +1102,7 @@ namespace PricPayAdj
         private void ACItmSQL_insert()
         {
             string strSql;
-            System.DateTime Date1 = System.Convert.ToDateTime(maskedTextBox1.Text);
+            System.DateTime dateValue = System.Convert.ToDateTime(maskedTextBox1.Text);
             // Adding or reordering a column in T_GARLAREL_PADJ_ASPHALT breaks this statement until
             // the value list is changed to match.
             strSql = "INSERT  INTO T_GARLAREL_PADJ_ASPHALT VALUES ( "
@@ -1143,7 +1131,7 @@ namespace PricPayAdj
                 cmdInsert.Parameters.AddWithValue("CATG_NBR", Globals.gsCurRADACategory);
                 cmdInsert.Parameters.AddWithValue("ITM_CD", Globals.gsCurRADAItemCd);
                 cmdInsert.Parameters.AddWithValue("DESC1", Globals.gsCurRADADesc);
-                cmdInsert.Parameters.AddWithValue("ASPHALT_DT", Date1);
+                cmdInsert.Parameters.AddWithValue("ASPHALT_DT", dateValue);
                 cmdInsert.Parameters.AddWithValue("PG_INV_PRIC", System.Convert.ToDouble(this.txtAntiInvPric.Text));
                 drInsert = cmdInsert.ExecuteReader();
                 connInsert.Close();
@@ -1162,12 +1150,12 @@ namespace PricPayAdj
         /// </summary>
         private void dataGridView1_CellContentClick(object sender, DataGridViewCellEventArgs e)
         {
-            System.DateTime strDate1;
-            int RI1 = this.dataGridView1.CurrentCell.RowIndex;
-            Globals.giSeqNbr = System.Convert.ToInt32(this.dataGridView1.Rows[RI1].Cells["Column11"].FormattedValue.ToString());
+            System.DateTime dateValue;
+            int iRowNbr = this.dataGridView1.CurrentCell.RowIndex;
+            Globals.giSeqNbr = System.Convert.ToInt32(this.dataGridView1.Rows[iRowNbr].Cells["Column11"].FormattedValue.ToString());
             this.txtRADASeqNbr.Text = System.Convert.ToString( Globals.giSeqNbr);
-            int tempIndex = System.Convert.ToInt16(this.dataGridView1.Rows[RI1].Cells["Column11"].FormattedValue.ToString());
-            if (Globals.giSeqNbr == tempIndex)
+            int iSeqNbr = System.Convert.ToInt16(this.dataGridView1.Rows[iRowNbr].Cells["Column11"].FormattedValue.ToString());
+            if (Globals.giSeqNbr == iSeqNbr)
             {
                 // The grid's Top doubles as the mode flag: 161 means browsing and 207 means an
                 // Open or New edit is in progress. Moving the grid without keeping these two
@@ -1191,21 +1179,20 @@ namespace PricPayAdj
                 {
                     SetAntiToolBar("Open");
                 }
-                Globals.giSeqNbr = tempIndex;
+                Globals.giSeqNbr = iSeqNbr;
             }
-            if (this.dataGridView1.Rows[RI1].Cells["Column1"].FormattedValue.ToString() != "")
+            if (this.dataGridView1.Rows[iRowNbr].Cells["Column1"].FormattedValue.ToString() != "")
             {
-                this.txtAntiInvPric.Text = this.dataGridView1.Rows[RI1].Cells["Column1"].FormattedValue.ToString();
+                this.txtAntiInvPric.Text = this.dataGridView1.Rows[iRowNbr].Cells["Column1"].FormattedValue.ToString();
             }
-            if (this.dataGridView1.Rows[RI1].Cells["Column3"].FormattedValue.ToString() != "")
+            if (this.dataGridView1.Rows[iRowNbr].Cells["Column3"].FormattedValue.ToString() != "")
             {
                 // Column3 holds the date as text in mm/dd/yy form from the Form_load query. It is
                 // parsed back to a DateTime and rewritten as MM/dd/yy so it fits the 00/00/00
                 // mask.
-                strDate1 = System.Convert.ToDateTime(this.dataGridView1.Rows[RI1].Cells["Column3"].FormattedValue.ToString());
-                dateTimePicker1.Value = strDate1;
-                string dt = strDate1.ToString("MM/dd/yy");
-                maskedTextBox1.Text = dt;
+                dateValue = System.Convert.ToDateTime(this.dataGridView1.Rows[iRowNbr].Cells["Column3"].FormattedValue.ToString());
+                dateTimePicker1.Value = dateValue;
+                maskedTextBox1.Text = dateValue.ToString("MM/dd/yy");
             }
             bNew = false;
             // Runs last, after giSeqNbr has been set from the clicked row, because AllowOpen looks
@@ -1221,12 +1208,12 @@ namespace PricPayAdj
         private bool CheckDate_new()
         {
             string strSql;
-            int conunt_res;
+            int intcount;
 
-            string d1 = maskedTextBox1.Text;
+            string str_fld = maskedTextBox1.Text;
             // Uses m_parentform, so the parentform property must be set before Save or the date
             // picker's CloseUp can run.
-            if (m_parentform.isValidDate(d1) == false)
+            if (m_parentform.isValidDate(str_fld) == false)
             {
                 System.Windows.Forms.MessageBox.Show("Invalid Anti-Strip invoice date entry;  " + maskedTextBox1.Text, "  Anti-Strip Invoice Price Error");
                 maskedTextBox1.Focus();
@@ -1236,22 +1223,21 @@ namespace PricPayAdj
                 maskedTextBox1.Mask = "00/00/00";
                 return false;
             }
-            System.DateTime Date1 = System.Convert.ToDateTime(d1);
+            System.DateTime dt_fld = System.Convert.ToDateTime(str_fld);
 
             if (this.dataGridView1.RowCount == 0)
             { return true; }
 
-            int RI1 = this.dataGridView1.CurrentCell.RowIndex;
-            int CI1 = this.dataGridView1.CurrentCell.ColumnIndex;
-            string strE = this.dataGridView1.Rows[RI1].Cells["Column3"].FormattedValue.ToString();
-            if (strE != "")
+            int iRowNbr = this.dataGridView1.CurrentCell.RowIndex;
+            string rowString = this.dataGridView1.Rows[iRowNbr].Cells["Column3"].FormattedValue.ToString();
+            if (rowString != "")
             {
-                System.DateTime strE1;
-                strE1 = System.Convert.ToDateTime(strE);
+                System.DateTime row_dt;
+                row_dt = System.Convert.ToDateTime(rowString);
                 // When the edited entry keeps its own date, the count query would find that same
                 // row. The query is therefore skipped so the entry is not reported as a duplicate
                 // of itself.
-                if ((Date1 == strE1 )  && (!bNew))
+                if ((dt_fld == row_dt )  && (!bNew))
                 {
                     return true;
                 }
@@ -1272,12 +1258,12 @@ namespace PricPayAdj
             cmd.Parameters.AddWithValue("PRJ_NBR", Globals.gsCurRADAProject);
             cmd.Parameters.AddWithValue("LN_ITM_NBR", Globals.gsCurRADALineNumber);
             cmd.Parameters.AddWithValue("CATG_NBR", Globals.gsCurRADACategory);
-            cmd.Parameters.AddWithValue("ASPHALT_DT", Date1);
+            cmd.Parameters.AddWithValue("ASPHALT_DT", dt_fld);
             OracleDataReader dr = cmd.ExecuteReader();
             while (dr.Read())
             {
-                conunt_res = System.Convert.ToInt32(dr["count"].ToString());
-                if (conunt_res > 0)
+                intcount = System.Convert.ToInt32(dr["count"].ToString());
+                if (intcount > 0)
                 {
                     System.Windows.Forms.MessageBox.Show("Duplicate Anti-Strip date entry; " + maskedTextBox1.Text, " Anti-Strip Invoice Price Error");
                     maskedTextBox1.Text = "";
@@ -1297,21 +1283,19 @@ namespace PricPayAdj
         private bool CheckDate()
         {
             string strSql;
-            int conunt_res;
-            System.DateTime Date1 = System.Convert.ToDateTime(dateTimePicker1.Text);
+            int intcount;
+            System.DateTime dt_fld = System.Convert.ToDateTime(dateTimePicker1.Text);
 
             if (this.dataGridView1.RowCount == 0)
             { return true; }
 
-            int RI1 = this.dataGridView1.CurrentCell.RowIndex;
-            int CI1 = this.dataGridView1.CurrentCell.ColumnIndex;
-            string strE = this.dataGridView1.Rows[RI1].Cells["Column3"].FormattedValue.ToString();
-            if (strE != "")
-            if ((strE != "")  && (!bNew))
+            int iRowNbr = this.dataGridView1.CurrentCell.RowIndex;
+            string rowString = this.dataGridView1.Rows[iRowNbr].Cells["Column3"].FormattedValue.ToString();
+            if ((rowString != "")  && (!bNew))
             {
-                System.DateTime strE1;
-                strE1 = System.Convert.ToDateTime(strE);
-                if (Date1 == strE1)
+                System.DateTime row_dt;
+                row_dt = System.Convert.ToDateTime(rowString);
+                if (dt_fld == row_dt)
                 {
                     return true;
                 }
@@ -1331,14 +1315,14 @@ namespace PricPayAdj
             cmd.Parameters.AddWithValue("PRJ_NBR", Globals.gsCurRADAProject);
             cmd.Parameters.AddWithValue("LN_ITM_NBR", Globals.gsCurRADALineNumber);
             cmd.Parameters.AddWithValue("CATG_NBR", Globals.gsCurRADACategory);
-            cmd.Parameters.AddWithValue("ASPHALT_DT", Date1);
+            cmd.Parameters.AddWithValue("ASPHALT_DT", dt_fld);
             OracleDataReader dr = cmd.ExecuteReader();
             while (dr.Read())
             {
-                conunt_res = System.Convert.ToInt32(dr["count"].ToString());
-                if (conunt_res > 0)
+                intcount = System.Convert.ToInt32(dr["count"].ToString());
+                if (intcount > 0)
                 {
-                    System.Windows.Forms.MessageBox.Show("Duplicate Anti-Strip date entry; " + Date1, " Anti-Strip Invoice Price Error");
+                    System.Windows.Forms.MessageBox.Show("Duplicate Anti-Strip date entry; " + dt_fld, " Anti-Strip Invoice Price Error");
                     dateTimePicker1.Focus();
                     gbdatechanged = false;
                     textBox1.Visible = true;
@@ -1363,7 +1347,7 @@ namespace PricPayAdj
         private void AllowOpen()
         {
             string strSql, sPadjType, sPadjDate;
-            System.DateTime dDatel, dDateP;
+            System.DateTime dEntryDate, dAdjDate;
             bool bOpen = true;
 
             strSql = "SELECT CONT_ID, PRJ_NBR, LN_ITM_NBR, ASPHALT_T, ASPHALT_SEQ_NBR,"
@@ -1384,18 +1368,18 @@ namespace PricPayAdj
             cmd.Parameters.AddWithValue("LN_ITM_NBR", Globals.gsCurRADALineNumber);
             cmd.Parameters.AddWithValue("CATG_NBR", Globals.gsCurRADACategory);
             OracleDataReader dr = cmd.ExecuteReader();
-            bool boolI1= dr.HasRows;
+            bool bTR = dr.HasRows;
             sPadjType = "";
             sPadjDate = "";
             dr.Read();
             // Today's date is only a placeholder. The adjustment query runs only when the stored
             // row has a date, so the placeholder is never compared.
-            dDatel = System.DateTime.Now.Date;
-            if (boolI1)
+            dEntryDate = System.DateTime.Now.Date;
+            if (bTR)
             {
                 if (dr["ASPHALT_DT"].ToString() != "")
                 {
-                    dDatel = System.Convert.ToDateTime(dr["ASPHALT_DT"].ToString());
+                    dEntryDate = System.Convert.ToDateTime(dr["ASPHALT_DT"].ToString());
                     sPadjType = dr["ASPHALT_T"].ToString();
                     sPadjDate = dr["ASPHALT_DT"].ToString();
                 }
@@ -1411,13 +1395,12 @@ namespace PricPayAdj
                 cmd2.Parameters.AddWithValue("CONT_ID", Globals.gStrContract);
                 cmd2.Parameters.AddWithValue("PRIC_INDX_T", sPadjType);
                 OracleDataReader dr2 = cmd2.ExecuteReader();
-                bool boolI2 = dr2.HasRows;
                 while (dr2.Read())
                 {
-                    dDateP = System.Convert.ToDateTime(dr2["PADJ_ASPHALT_DT"].ToString());
+                    dAdjDate = System.Convert.ToDateTime(dr2["PADJ_ASPHALT_DT"].ToString());
                     // One matching adjustment date is enough to lock the entry. The loop keeps
                     // reading, but bOpen never returns to true.
-                    if (dDateP == dDatel)
+                    if (dAdjDate == dEntryDate)
                     {
                         bOpen = false;
                     }
@@ -1539,17 +1522,16 @@ namespace PricPayAdj
         /// </summary>
         private void grdAntiSetup_Click()
         {
-            System.DateTime strDate1;
-            int RI1 = 0;
-            int tempIndex = System.Convert.ToInt32(this.dataGridView1.Rows[RI1].Cells["Column11"].FormattedValue.ToString());
-            if (this.dataGridView1.Rows[RI1].Cells["Column1"].FormattedValue.ToString() != "")
+            System.DateTime dateValue;
+            int iRowNbr = 0;
+            if (this.dataGridView1.Rows[iRowNbr].Cells["Column1"].FormattedValue.ToString() != "")
             {
-                this.txtAntiInvPric.Text = this.dataGridView1.Rows[RI1].Cells["Column1"].FormattedValue.ToString();
+                this.txtAntiInvPric.Text = this.dataGridView1.Rows[iRowNbr].Cells["Column1"].FormattedValue.ToString();
             }
-            if (this.dataGridView1.Rows[RI1].Cells["Column3"].FormattedValue.ToString() != "")
+            if (this.dataGridView1.Rows[iRowNbr].Cells["Column3"].FormattedValue.ToString() != "")
             {
-                strDate1 = System.Convert.ToDateTime(this.dataGridView1.Rows[RI1].Cells["Column3"].FormattedValue.ToString());
-                dateTimePicker1.Value = strDate1;
+                dateValue = System.Convert.ToDateTime(this.dataGridView1.Rows[iRowNbr].Cells["Column3"].FormattedValue.ToString());
+                dateTimePicker1.Value = dateValue;
             }
             AllowOpen();
         }
@@ -1560,23 +1542,21 @@ namespace PricPayAdj
         /// </summary>
         private void grdAntiSetup_Click_new()
         {
-            System.DateTime Date_1;
-            int RI1 = 0;
+            System.DateTime dateValue;
+            int iRowNbr = 0;
             if (this.dataGridView1.RowCount == 0)
             { return; }
-            int tempIndex = System.Convert.ToInt32(this.dataGridView1.Rows[RI1].Cells["Column11"].FormattedValue.ToString());
-            Globals.giSeqNbr = tempIndex;
-            if (this.dataGridView1.Rows[RI1].Cells["Column1"].FormattedValue.ToString() != "")
+            Globals.giSeqNbr = System.Convert.ToInt32(this.dataGridView1.Rows[iRowNbr].Cells["Column11"].FormattedValue.ToString());
+            if (this.dataGridView1.Rows[iRowNbr].Cells["Column1"].FormattedValue.ToString() != "")
             {
-                this.txtAntiInvPric.Text = this.dataGridView1.Rows[RI1].Cells["Column1"].FormattedValue.ToString();
+                this.txtAntiInvPric.Text = this.dataGridView1.Rows[iRowNbr].Cells["Column1"].FormattedValue.ToString();
             }
-            if (this.dataGridView1.Rows[RI1].Cells["Column3"].FormattedValue.ToString() != "")
+            if (this.dataGridView1.Rows[iRowNbr].Cells["Column3"].FormattedValue.ToString() != "")
             {
-                Date_1 = System.Convert.ToDateTime(this.dataGridView1.Rows[RI1].Cells["Column3"].FormattedValue.ToString());
-                maskedTextBox1.Text = Convert.ToString(Date_1);
+                dateValue = System.Convert.ToDateTime(this.dataGridView1.Rows[iRowNbr].Cells["Column3"].FormattedValue.ToString());
+                maskedTextBox1.Text = Convert.ToString(dateValue);
                 maskedTextBox1.Mask = "00/00/00";
-                string dt = Date_1.ToString("MM/dd/yy");
-                maskedTextBox1.Text = dt;
+                maskedTextBox1.Text = dateValue.ToString("MM/dd/yy");
             }
             bNew = false;
             AllowOpen();
@@ -1708,13 +1688,13 @@ namespace PricPayAdj
                     bNew = false;
                     break;
                 case "Close":
-                    bool bo1 = true;
+                    bool ChangeMade = true;
                     if (gbMOption == "New")
                     {
                         // A new entry with no price typed is closed without asking to save.
-                        bo1 = (txtAntiInvPric.Text == "") ? false : true;
+                        ChangeMade = txtAntiInvPric.Text != "";
                     }
-                    if (!bo1)
+                    if (!ChangeMade)
                     {
                         this.dataGridView1.Location = new System.Drawing.Point(3, 161);
                         SetAntiToolBar("Close");
@@ -1765,8 +1745,7 @@ namespace PricPayAdj
                 case "Save":
                     // The date is checked before the price. A rejected date returns at once, so no
                     // price message is shown for that Save.
-                    bool Ok2 = CheckDate_new();
-                    if (!Ok2) return;
+                    if (!CheckDate_new()) return;
                     ValidateAntiSave_new();
                     if (Globals.gbOk2Save)
                     {
@@ -1785,12 +1764,12 @@ namespace PricPayAdj
                     }
                     break;
                 case "Excel":
-                    string str1 = "SaveAsExcel";
+                    string optype = "SaveAsExcel";
                     int rows = this.dataGridView1.RowCount;
                     int cols = this.dataGridView1.ColumnCount;
                     // Exports every row and column of the grid, hidden columns included, through
                     // the parent form's export routine.
-                    m_parentform.FlexGrid2Excel(this.dataGridView1, rows, cols, str1);
+                    m_parentform.FlexGrid2Excel(this.dataGridView1, rows, cols, optype);
                     break;
             }
         }
