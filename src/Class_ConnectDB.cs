@@ -46,13 +46,11 @@ namespace PricPayAdj
                     // All spaces are removed so that "ServerDir = X" still matches the key.
                     line = line.Replace(" ", "");
                     int length = line.Length;
-                    String tempString = line.Substring(0, length);
 
                     // A line must be longer than the key, so at least one character follows it.
                     if (length > 9)
                     {
-                        tempString = line.Substring(0, 9);
-                        if (tempString == "ServerDir")
+                        if (line.Substring(0, 9) == "ServerDir")
                         {
                             // Skips the nine-character key plus one separator character, so
                             // "ServerDir=\\srv\app" gives "\\srv\app\plugins.dat". If several

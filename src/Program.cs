@@ -109,7 +109,6 @@ namespace PricPayAdj
             Globals.gbUpdateRights = false;
 
             String GrpID, UserIDName;
-            int i;
             System.Boolean UserIDNameExist;
             String strSQL;
 
@@ -165,10 +164,7 @@ namespace PricPayAdj
                     }
                     else
                     {
-                        i = UserIDName.Length;
-                        // Taking a substring of the full length keeps the whole name unchanged,
-                        // e.g. "ABC" gives "ABC".
-                        Globals.gStrUIDName = Globals.gStrUID + " " + UserIDName.Substring(0, i);
+                        Globals.gStrUIDName = Globals.gStrUID + " " + UserIDName;
                     }
                 }
                 else
