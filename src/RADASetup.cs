@@ -173,7 +173,7 @@ public class RADASetup : System.Windows.Forms.Form
             txtRADAUnt.Text = Globals.gsCurRADAUnit.Trim(); 
         }
 
-        #endregion "Load"
+        #endregion "Loading RADA Details"
 
         #region "Loading Data to Grid"
 
@@ -221,7 +221,7 @@ public class RADASetup : System.Windows.Forms.Form
 
         #endregion "Loading Data to Grid"
 
-        #region "Menu Eevents"
+        #region "Menu Events"
 
         private void txtRADAUnt_TextChanged(object sender, EventArgs e)
         {
@@ -1962,7 +1962,7 @@ public class RADASetup : System.Windows.Forms.Form
         /// mask shows as "  /  /". It is also skipped when the box is empty and both percentages
         /// are "0". An invalid date clears the box and resets the mask. A valid date only returns.
         /// </summary>
-        private void Maskedtextbox1_validate()
+        private void maskedTextBox1_validate()
         {
             string str_fld;
 
@@ -2042,7 +2042,7 @@ public class RADASetup : System.Windows.Forms.Form
 
         private void maskedTextBox1_Leave(object sender, EventArgs e)
         {
-            Maskedtextbox1_validate();
+            maskedTextBox1_validate();
         }
 
         private void txtDAPct_Enter(object sender, EventArgs e)
